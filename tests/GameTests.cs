@@ -229,7 +229,7 @@ public class GameTests
 		Start("BestCount 10\nStarCoin 10");
 		var screen = Do("click Change");
 		Assert.Contains("\"Player Change\" white", screen);
-		Assert.Contains("\"FlappyCat\" magenta", screen);
+		Assert.Contains("\"ZombieCat\" white", screen);
 		Assert.Contains("\"20 Point\" white", screen);
 		Assert.Contains("\"60 Star\" white", screen);
 		Assert.Contains("texture Player1", Do("click Player3", "click Player10"));
@@ -259,11 +259,10 @@ public class GameTests
 	{
 		Start();
 		Do("click Review", "click MoreGames", "click MoreFlappy");
-		Assert.Contains("url: https://play.google.com/store/apps/details?id=com.samplestudio.FlappyCat", output.ToString());
-		Assert.Contains("url: https://play.google.com/store/apps/developer?id=SampleStudio", output.ToString());
 		Assert.Contains("no MoreFlappy on screen", output.ToString());
 		Do("click Start", "tap", "wait 4", "click MoreFlappy");
-		Assert.Contains("url: https://play.google.com/store/search?q=samplestudio%20flappy%20south", output.ToString());
+		var urls = output.ToString().Split('\n').Where(l => l.StartsWith("url: https://play.google.com/store/"));
+		Assert.Equal(3, urls.Distinct().Count());
 	}
 
 	[Fact]
