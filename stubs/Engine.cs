@@ -287,8 +287,10 @@ namespace UnityEngine
 			{
 				var handlers = a.gameObject.components.OfType<MonoBehaviour>()
 					.Where(b => b.started && b.GetType().GetMethod("OnCollisionEnter", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) != null).ToList();
+				if (handlers.Count == 0)
+					continue;
 				foreach (var b in colliders)
-					if (handlers.Count > 0 && b != a && a.Overlaps(b))
+					if (b != a && a.Overlaps(b))
 					{
 						now.Add((a, b));
 						if (!touching.Contains((a, b)))
