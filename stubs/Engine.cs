@@ -135,9 +135,12 @@ namespace UnityEngine
 
 		internal object Send(string method, params object[] args)
 		{
-			var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var m = Method(method);
 			return m == null ? null : m.Invoke(this, args);
 		}
+
+		/// <summary>The script's own message handler of that name, public or not, or null.</summary>
+		internal MethodInfo Method(string name) { return GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic); }
 	}
 
 	/// <summary>Position follows the parent; rotation and scale are the object's own.</summary>
@@ -286,7 +289,7 @@ namespace UnityEngine
 			foreach (var a in colliders)
 			{
 				var handlers = a.gameObject.components.OfType<MonoBehaviour>()
-					.Where(b => b.started && b.GetType().GetMethod("OnCollisionEnter", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) != null).ToList();
+					.Where(b => b.started && b.Method("OnCollisionEnter") != null).ToList();
 				if (handlers.Count == 0)
 					continue;
 				foreach (var b in colliders)
