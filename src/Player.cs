@@ -53,15 +53,15 @@ public class Player : MonoBehaviour
 						Static.More = 1;
 					}
 				}
-				// This runs on every pipe hit, shielded or not. AdCount rises only on death, so
-				// deaths 1 and 2 request an interstitial, death 4 shows it, and 6 restarts the
-				// cycle.
+				// The request runs on every pipe hit, shielded or not, the display only on a death.
+				// AdCount rises only on death, so deaths 1 and 2 request an interstitial, death 4
+				// shows it, and 6 restarts the cycle.
 				if(Static.AdCount <= 2)
 				{
 					AdMobAndroid.requestInterstital("ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY");
 					AdMobAndroid.isInterstitalReady();
 				}
-				if(Static.AdCount == 4)
+				if(Static.AdCount == 4 && Static.BubbleOn == 0)
 				{
 					AdMobAndroid.displayInterstital();
 				}

@@ -322,6 +322,12 @@ public class GameTests
 			ads += o.Contains("requestInterstital") ? "R" : o.Contains("displayInterstital") ? "D" : "-";
 		}
 		Assert.Equal("RR-D--R", ads);
+		Static.AdCount = 4;
+		Static.BubbleOn = 1;
+		output.GetStringBuilder().Clear();
+		Do("wait 4");
+		Assert.Contains("sound: PopSound", output.ToString());
+		Assert.DoesNotContain("displayInterstital", output.ToString());
 	}
 
 	[Fact]
