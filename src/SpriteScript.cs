@@ -171,10 +171,10 @@ public class SpriteScript : MonoBehaviour {
 						break;
 					
 					case 1://Play Once
-						if(currentframe < TotalFrames) {
+						if(currentframe < TotalFrames-1) {
 							currentframe++;
 						}
-						if(currentframe == TotalFrames) {
+						if(currentframe == TotalFrames-1) {
 							aniType = 0;
 						}
 						break;

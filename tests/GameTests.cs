@@ -385,8 +385,7 @@ public class GameTests
 		Assert.Equal("1232101", Ticks(Sheet(3), 7));
 		Assert.Equal("000", Ticks(Sheet(0), 3));
 		var once = Sheet(1);
-		Assert.StartsWith("123", Ticks(once, 3));
-		Assert.EndsWith("00", Ticks(once, 3));
+		Assert.Equal("123000", Ticks(once, 6));
 		Assert.Equal(0, once.aniType);
 	}
 
