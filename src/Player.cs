@@ -48,7 +48,7 @@ public class Player : MonoBehaviour
 					Static.Pause = 4;//Dead
 					Static.AdCount++;
 					SoundManager.S4 = 1;
-					if(Static.AdCount != 8)
+					if(Static.AdCount != 4)
 					{
 						Static.More = 1;
 					}
